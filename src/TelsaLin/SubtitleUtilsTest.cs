@@ -22,26 +22,26 @@ namespace TelsaLin
         }
 
         [TestMethod]
-        public void Read_TTS_Test() => readSubtitlesTest("subtitles\\read.tts", System.Text.Encoding.Default);
+        public void Read_TTS_Test() => readSubtitlesTest("subtitles/read.tts", System.Text.Encoding.Default);
 
         [TestMethod]
         public void Write_TTS_Test() => writeSubtitlesTest("subtitles\\write.tts", System.Text.Encoding.Default);
 
         [TestMethod]
-        public void Read_TTS_UTF8_Test() => readSubtitlesTest("subtitles\\read.tts", System.Text.Encoding.UTF8);
+        public void Read_TTS_UTF8_Test() => readSubtitlesTest("subtitles/read.tts", System.Text.Encoding.UTF8);
 
         [TestMethod]
         public void Write_TTS_UTF8_Test() => writeSubtitlesTest("subtitles\\write.tts", System.Text.Encoding.UTF8);
 
 
         [TestMethod]
-        public void Read_SRT_Test() => readSubtitlesTest(@"subtitles\read.SRT", System.Text.Encoding.Default);
+        public void Read_SRT_Test() => readSubtitlesTest("subtitles/read.SRT", System.Text.Encoding.Default);
 
         [TestMethod]
         public void Write_SRT_Test() => writeSubtitlesTest(@"subtitles\write.SRT", System.Text.Encoding.Default);
 
         [TestMethod]
-        public void Read_SRT_UTF8_Test() => readSubtitlesTest(@"subtitles\read.SRT", System.Text.Encoding.UTF8);
+        public void Read_SRT_UTF8_Test() => readSubtitlesTest("subtitles/read.SRT", System.Text.Encoding.UTF8);
 
         [TestMethod]
         public void Write_SRT_UTF8_Test() => writeSubtitlesTest(@"subtitles\write.SRT", System.Text.Encoding.UTF8);
@@ -57,6 +57,34 @@ namespace TelsaLin
 
         [TestMethod()]
         public void Write_Encore_UTF8_Test() => writeSubtitlesTest(@"subtitles\write.ENC", System.Text.Encoding.UTF8);
+
+        [TestMethod]
+        [DataRow("trip.tts")]
+        [DataRow("trip.SRT")]
+        [DataRow("trip.FAB")]
+        [DataRow("trip.ENC")]
+        public void Round_Trip_Test(string path)
+        {
+            ISubtitles subtitles = new Subtitles { new Subtitle(1040, 3720) { Text = "One" }, new Subtitle(62000, 3723040) { Text = "Two lines\nof text" } };
+            SubtitleUtils.WriteSubtitles(subtitles, path, System.Text.Encoding.UTF8); ISubtitles subtitles2 = new Subtitles();
+            SubtitleUtils.ReadSubtitles(subtitles2, path, System.Text.Encoding.UTF8); Assert.AreEqual(show(subtitles), show(subtitles2));
+        }
+
+        [TestMethod]
+        [DataRow("subtitles/read.tts")]
+        [DataRow("subtitles/read.SRT")]
+        public void Read_Content_Test(string path)
+        {
+            ISubtitles subtitles = new Subtitles();
+            SubtitleUtils.ReadSubtitles(subtitles, path, System.Text.Encoding.UTF8);
+            Assert.AreEqual("1500-3250 Hello;62000-3723040 Two lines\nof text", show(subtitles));
+        }
+
+        [TestMethod]
+        public void Unknown_Extension_Test() =>
+            Assert.ThrowsExactly<NotSupportedException>(() => SubtitleUtils.ReadSubtitles(new Subtitles(), "read.txt", System.Text.Encoding.UTF8));
+
+        private static string show(ISubtitles subtitles) => string.Join(";", subtitles.Select(s => $"{s.Start}-{s.End} {s.Text}"));
 
         private void readSubtitlesTest(string path, System.Text.Encoding encoding)
         {

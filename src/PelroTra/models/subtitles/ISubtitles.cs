@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+using PelroTra.objects.subtitles;
+
+namespace PelroTra.models.subtitles
+{
+    public interface ISubtitles : ICollection<Subtitle>
+    {
+    }
+}
